@@ -1,0 +1,64 @@
+namespace BeltaLix {
+	using System.Text;
+
+	class StringTokenizer {
+
+		char[] chars;
+		int pos;
+		int length;
+		char[] tokens;
+		int numTokens;
+
+		/// <summary>
+		/// Each character is a separator on its own; separator sequences are not matched.
+		/// </summary>
+		public StringTokenizer(string s, char token) {
+			chars = s.ToCharArray();
+			pos = 0;
+			length = chars.Length;
+			tokens = new char[] { token };
+			numTokens = tokens.Length;
+		}
+
+		public StringTokenizer(string s, char[] tokens) {
+			chars = s.ToCharArray();
+			pos = 0;
+			length = chars.Length;
+			this.tokens = tokens;
+			numTokens = this.tokens.Length;
+		}
+
+		public bool hasNextToken() {
+			return pos < length;
+		}
+
+		public string nextToken() {
+			// Returns null once the input is used up, so callers can loop until null as well as on
+			// hasNextToken.
+			if (pos >= length) {
+				return null;
+			}
+			StringBuilder data = new StringBuilder();
+			while (pos < length) {
+				for (int i = 0; i < numTokens; i++) {
+					if (chars[pos] == tokens[i]) {
+						// A line-break separator also skips the character after it, so a CR LF
+						// pair counts as one separator.
+						if (tokens[i] == '\n' || tokens[i] == '\r') {
+							// Windows!
+							pos += 2;
+						} else {
+							pos++;
+						}
+						// Two separators in a row give an empty string, but a separator at the
+						// very end gives no trailing empty token.
+						return data.ToString();
+					}
+				}
+				data.Append(chars[pos]);
+				pos++;
+			}
+			return data.ToString();
+		}
+	}
+}
