@@ -117,6 +117,8 @@ namespace BeltaLix
 			}
 			foreach(string file in files)
 			{
+				// Lets a click on "Abbrechen" land before abortRead is checked.
+				Application.DoEvents();
 				if(abortRead) 
 				{
 					scanFilesFinished();
@@ -130,12 +132,12 @@ namespace BeltaLix
 		}
 		
 		/// <summary>
-		/// Stores the song's folder with its trailing backslash. beginWork appends file names to it
+		/// Stores the song's folder with its trailing separator. beginWork appends file names to it
 		/// directly.
 		/// </summary>
 		private void addToList(String name, String fullPath)
 		{
-			int start = fullPath.LastIndexOf("\\");
+			int start = fullPath.LastIndexOf(Path.DirectorySeparatorChar);
 			fullPath = fullPath.Substring(0,start+1);
 			ListViewItem item = new ListViewItem(name);
 			item.SubItems.Add(fullPath);
@@ -199,11 +201,11 @@ namespace BeltaLix
 		}
 		
 		/// <summary>
-		/// With no backslash, LastIndexOf gives -1, so the whole string is returned.
+		/// With no separator, LastIndexOf gives -1, so the whole string is returned.
 		/// </summary>
 		private string getFileNamFromPath(string path)
 		{
-			int start = path.LastIndexOf("\\");
+			int start = path.LastIndexOf(Path.DirectorySeparatorChar);
 			return path.Substring(start+1,path.Length-(start+1));			
 		}
 		
@@ -250,6 +252,8 @@ namespace BeltaLix
 			listView1.Items.CopyTo(items,0);
 			for(int i = count-1; i>=0; i--)
 			{
+				// Lets a click on "abbrechen" land before abortConvert is checked.
+				Application.DoEvents();
 				if(abortConvert) 
 				{
 					convertFinished();
@@ -585,9 +589,9 @@ namespace BeltaLix
 							if(edition == null)
 							{
 								string tmpDir = dir.Substring(0,dir.Length-1);
-								int start = tmpDir.LastIndexOf("\\");
+								int start = tmpDir.LastIndexOf(Path.DirectorySeparatorChar);
 								string tmpDir2 = tmpDir.Substring(0,start);
-								start = tmpDir2.LastIndexOf("\\")+1;
+								start = tmpDir2.LastIndexOf(Path.DirectorySeparatorChar)+1;
 								tmpDir2 = tmpDir2.Substring(start, tmpDir2.Length-start);
 								edition = tmpDir2;
 							}
@@ -618,13 +622,18 @@ namespace BeltaLix
 							dirToFind = fileArtist + " - " + fileTitle + " [VIDEO]";
 						else
 							dirToFind = fileArtist + " - " + fileTitle;
-						// Name clashes get a counter. If "A - B" exists, the first free one of "A
-						// - B (1)", "A - B (2)", ... is used.
-						if(Directory.Exists(copyDirectory + "\\" + dirToFind))
+						if(edition == null)
+							edition = "Standard";
+						// Name clashes get a counter in the folder that is written. If "A - B"
+						// exists, the first free one of "A - B (1)", "A - B (2)", ... is used.
+						string parentDir = copyDirectory;
+						if(this.useEdition)
+							parentDir = copyDirectory + "\\" + edition;
+						if(Directory.Exists(parentDir + "\\" + dirToFind))
 						{
 							int count3 = 1;
 
-							while(Directory.Exists(copyDirectory + "\\" + dirToFind + " (" + count3 + ")"))
+							while(Directory.Exists(parentDir + "\\" + dirToFind + " (" + count3 + ")"))
 								count3++;
 							dirToFind = (dirToFind + " (" + count3 + ")");
 							addError( "Verzeichnis " + fileArtist + " - " + fileTitle + " existiert bereits, speichere in " + dirToFind);
@@ -677,8 +686,6 @@ namespace BeltaLix
 						string targetDir = "";
 						if(this.renameAllFiles)
 						{
-							if(edition == null)
-								edition = "Standard";
 							label1.Text = "kopiere Dateien nach " + dirToFind;
 							this.Refresh();
 							if(this.useEdition)
@@ -825,7 +832,7 @@ namespace BeltaLix
 		{
 			string fromTmp = from.Substring(0,from.Length-1);
 
-			int start = fromTmp.LastIndexOf("\\");
+			int start = fromTmp.LastIndexOf(Path.DirectorySeparatorChar);
 			string lastDir = fromTmp.Substring(start,fromTmp.Length-(start));
 			string newDir = copyDirectory + "\\defekt\\" + lastDir;
 			Directory.CreateDirectory(newDir);

@@ -42,11 +42,10 @@ namespace BeltaLix {
 			while (pos < length) {
 				for (int i = 0; i < numTokens; i++) {
 					if (chars[pos] == tokens[i]) {
-						// A line-break separator also skips the character after it, so a CR LF
-						// pair counts as one separator.
+						// A line-break separator skips the whole Environment.NewLine, so a CR LF
+						// pair counts as one separator where lines end in it.
 						if (tokens[i] == '\n' || tokens[i] == '\r') {
-							// Windows!
-							pos += 2;
+							pos += System.Environment.NewLine.Length;
 						} else {
 							pos++;
 						}
