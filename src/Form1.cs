@@ -688,10 +688,7 @@ namespace BeltaLix
 						{
 							label1.Text = "kopiere Dateien nach " + dirToFind;
 							this.Refresh();
-							if(this.useEdition)
-								targetDir = copyDirectory + "\\" + edition + "\\" + dirToFind;
-							else
-								targetDir = copyDirectory + "\\" + dirToFind;
+							targetDir = parentDir + "\\" + dirToFind;
 							Directory.CreateDirectory(targetDir);
 							// Creates or truncates the target file before the copy overwrites it.
 							File.Create(targetDir + "\\" + newAudio).Close();
