@@ -45,11 +45,11 @@ namespace BeltaLix {
 			}
 			i++;
 			// skip further spaces
-			for (; lineChars[i] == ' '; i++) {
+			for (; i < lineChars.Length && lineChars[i] == ' '; i++) {
 				;
 			}
 			// next is the position value
-			for (; lineChars[i] != ' '; i++) {
+			for (; i < lineChars.Length && lineChars[i] != ' '; i++) {
 				data.Append(lineChars[i]);
 			}
 			try {
@@ -61,11 +61,11 @@ namespace BeltaLix {
 			// one space as delimiter again
 			i++;
 			// skip further spaces
-			for (; lineChars[i] == ' '; i++) {
+			for (; i < lineChars.Length && lineChars[i] == ' '; i++) {
 				;
 			}
 			// next is the length value
-			for (; lineChars[i] != ' '; i++) {
+			for (; i < lineChars.Length && lineChars[i] != ' '; i++) {
 				data.Append(lineChars[i]);
 			}
 			try {
@@ -77,11 +77,11 @@ namespace BeltaLix {
 			// one space as delimiter again
 			i++;
 			// skip further spaces
-			for (; lineChars[i] == ' '; i++) {
+			for (; i < lineChars.Length && lineChars[i] == ' '; i++) {
 				;
 			}
 			// next is the value value
-			for (; lineChars[i] != ' '; i++) {
+			for (; i < lineChars.Length && lineChars[i] != ' '; i++) {
 				data.Append(lineChars[i]);
 			}
 			try {
@@ -109,7 +109,7 @@ namespace BeltaLix {
 			int result = 0;
 			// The syllable keeps its trailing spaces, and this counts them from the end.
 			char[] syllChars = syllable.ToCharArray();
-			for (int i = syllChars.Length - 1; i > 0; i--) {
+			for (int i = syllChars.Length - 1; i >= 0; i--) {
 				if (syllChars[i] != ' ') {
 					break;
 				}
@@ -119,7 +119,9 @@ namespace BeltaLix {
 		}
 
 		public LyricsLine clone() {
-			return new LyricsLine(pos, length, value, syllable);
+			LyricsLine copy = new LyricsLine(pos, length, value, syllable);
+			copy.startChar = startChar;
+			return copy;
 		}
 	}
 }

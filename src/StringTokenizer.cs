@@ -42,10 +42,9 @@ namespace BeltaLix {
 			while (pos < length) {
 				for (int i = 0; i < numTokens; i++) {
 					if (chars[pos] == tokens[i]) {
-						// A line-break separator skips the whole Environment.NewLine, so a CR LF
-						// pair counts as one separator where lines end in it.
-						if (tokens[i] == '\n' || tokens[i] == '\r') {
-							pos += System.Environment.NewLine.Length;
+						// A CR LF pair counts as one separator; a lone LF or CR is one character.
+						if (chars[pos] == '\r' && pos + 1 < length && chars[pos + 1] == '\n') {
+							pos += 2;
 						} else {
 							pos++;
 						}

@@ -17,6 +17,7 @@ namespace BeltaLix.Tests
 			Assert.Equal("la", note.syllable);
 			Assert.Equal(": 12 4 60 la", note.getLine());
 			Assert.Equal("* 1 2 3 x", new LyricsLine("* 1 2 3 x").getLine());
+			Assert.Equal("* 1 2 3 x", new LyricsLine("* 1 2 3 x").clone().getLine());
 		}
 
 		[Fact]
@@ -24,6 +25,19 @@ namespace BeltaLix.Tests
 		{
 			Assert.Throws<FormatException>(() => new LyricsLine("# 1 2 3 x"));
 			Assert.Throws<FormatException>(() => new LyricsLine(": 1 a 3 x"));
+			Assert.Throws<FormatException>(() => new LyricsLine(": 1 2"));
+		}
+
+		[Fact]
+		public void StringTokenizerSplitsLfAndCrLfLinesAlike()
+		{
+			foreach (string text in new[] { "ab\ncd\n", "ab\r\ncd\r\n" })
+			{
+				StringTokenizer lines = new StringTokenizer(text, new[] { '\n', '\r' });
+				Assert.Equal("ab", lines.nextToken());
+				Assert.Equal("cd", lines.nextToken());
+				Assert.False(lines.hasNextToken());
+			}
 		}
 
 		[Fact]
