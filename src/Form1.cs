@@ -211,18 +211,18 @@ namespace BeltaLix
 		
 		/// <summary>
 		/// Returns the text between "[VD#" and the closing "]" before the extension. For example,
-		/// "A - B [VD#1.5].mpg" gives "1.5". Other extensions log an error and give null.
+		/// "A - B [VD#1.5].mpg" gives "1.5". Other extensions, or no "[VD#", log an error and give null.
 		/// </summary>
 		private string getVideoGapFromFilename(string filename)
 		{
 			int start = filename.IndexOf("[VD#");
 			int end;
-			if(filename.EndsWith("].mpeg"))
-				end = filename.IndexOf("].mpeg");
-			else if(filename.EndsWith("].mpg"))
-				end = filename.IndexOf("].mpg");
-			else if(filename.EndsWith("].m1v"))
-				end = filename.IndexOf("].m1v");
+			if(start >= 0 && filename.ToLower().EndsWith("].mpeg"))
+				end = filename.ToLower().IndexOf("].mpeg");
+			else if(start >= 0 && filename.ToLower().EndsWith("].mpg"))
+				end = filename.ToLower().IndexOf("].mpg");
+			else if(start >= 0 && filename.ToLower().EndsWith("].m1v"))
+				end = filename.ToLower().IndexOf("].m1v");
 			else
 			{
 				addError("Fehler beim Erkennen des VideoGap bei " + filename);
@@ -609,12 +609,12 @@ namespace BeltaLix
 						// Only the first character is compared with its upper-case form. The title
 						// is checked only if the artist passes, so at most one warning is given
 						// per song.
-						firstChar = fileArtist.Substring(0,1);
+						firstChar = fileArtist.Substring(0,Math.Min(1,fileArtist.Length));
 						if(!firstChar.Equals(firstChar.ToUpper()))
 							addError( fileArtist + " (" + fileArtist + " - " +fileTitle + " fängt mit Kleinbuchtabe an. Kann Sortierung durcheinander bringen");
 						else
 						{
-							firstChar = fileTitle.Substring(0,1);
+							firstChar = fileTitle.Substring(0,Math.Min(1,fileTitle.Length));
 							if(!firstChar.Equals(firstChar.ToUpper()))
 								addError( fileTitle + " (" + fileArtist + " - " +fileTitle + " fängt mit Kleinbuchtabe an. Kann Sortierung durcheinander bringen");
 						}
@@ -649,28 +649,28 @@ namespace BeltaLix
 							newImage = fileArtist + " - " + fileTitle + " [CO].jpg";
 						if(video != null)
 						{
-							if(video.EndsWith(".mpg"))
+							if(video.ToLower().EndsWith(".mpg"))
 							{
 								if(videoGap != null)
 									newVideo = fileArtist + " - " + fileTitle + " [VD#" + videoGap + "].mpg";
 								else
 									newVideo = fileArtist + " - " + fileTitle + ".mpg";
 							}
-							else if(video.EndsWith(".mpeg"))
+							else if(video.ToLower().EndsWith(".mpeg"))
 							{
 								if(videoGap != null)
 									newVideo = fileArtist + " - " + fileTitle + " [VD#" + videoGap + "].mpeg";
 								else
 									newVideo = fileArtist + " - " + fileTitle + ".mpeg";
 							}
-							else if(video.EndsWith(".m1v"))
+							else if(video.ToLower().EndsWith(".m1v"))
 							{
 								if(videoGap != null)
 									newVideo = fileArtist + " - " + fileTitle + " [VD#" + videoGap + "].m1v";
 								else
 									newVideo = fileArtist + " - " + fileTitle + ".m1v";
 							}
-							else if(video.EndsWith(".avi"))
+							else if(video.ToLower().EndsWith(".avi"))
 							{
 									newVideo = fileArtist + " - " + fileTitle + ".avi";
 							}
@@ -823,10 +823,13 @@ namespace BeltaLix
 		
 		/// <summary>
 		/// For directories ending in a backslash. The trailing separator is cut off so that the
-		/// last folder name can be taken as the name of the target under "defekt".
+		/// last folder name can be taken as the name of the target under "defekt". Without a
+		/// target folder (a check-only run) nothing is copied.
 		/// </summary>
 		private void copyAllFilesInDir(string from)
 		{
+			if(copyDirectory == null)
+				return;
 			string fromTmp = from.Substring(0,from.Length-1);
 
 			int start = fromTmp.LastIndexOf(Path.DirectorySeparatorChar);
@@ -845,10 +848,12 @@ namespace BeltaLix
 		
 		/// <summary>
 		/// Copies every file of the folder into copyDirectory\defekt\lastDir, where lastDir is
-		/// given by the caller.
+		/// given by the caller. Without a target folder nothing is copied.
 		/// </summary>
 		private void copyAllFilesInDir(string from, string lastDir)
 		{
+			if(copyDirectory == null)
+				return;
 			string fromTmp = from;
 			int start = fromTmp.LastIndexOf("\\");
 			string newDir = copyDirectory + "\\defekt\\" + lastDir;

@@ -56,6 +56,16 @@ namespace BeltaLix.Tests
 			Call("button4_Click", this, EventArgs.Empty);
 		}
 
+		/// <summary>
+		/// Posts a click that lands only where the running loop lets messages through, and only while
+		/// the button still reads text (a later click would start a new run or open the folder dialog).
+		/// </summary>
+		void ClickWhile(string name, string text)
+		{
+			Button button = Field<Button>(name);
+			form.BeginInvoke((Action)(() => { if (button.Text == text) button.PerformClick(); }));
+		}
+
 		string[] Listed()
 		{
 			return Field<ListView>("listView1").Items.Cast<ListViewItem>().Select(item => item.Text + "|" + item.SubItems[1].Text).ToArray();
@@ -94,6 +104,7 @@ namespace BeltaLix.Tests
 			Song("Pop/No Audio", "#TITLE:No Audio\n#ARTIST:Artist B", "cover [CO].jpg");
 			Song("Pop/Twice 1", "#TITLE:Same\n#ARTIST:Artist C", "a.mp3");
 			Song("Pop/Twice 2", "#TITLE:Same\n#ARTIST:Artist C", "b.mp3");
+			Song("Pop/Upper", "#TITLE:D\n#ARTIST:Artist D", "d.mp3", "d [VD#2].MPG");
 			Call("scanFilesRecursive", source);
 			Start();
 
@@ -108,6 +119,8 @@ namespace BeltaLix.Tests
 			Assert.True(File.Exists(Path.Combine(target, "defekt", "Artist B - No Audio", "cover [CO].jpg")));
 			Assert.True(Directory.Exists(Path.Combine(target, "Pop", "Artist C - Same")));
 			Assert.True(Directory.Exists(Path.Combine(target, "Pop", "Artist C - Same (1)")));
+			Assert.Contains("#VIDEO:Artist D - D [VD#2].mpg" + Environment.NewLine, File.ReadAllText(Path.Combine(target, "Pop", "Artist D - D [VIDEO]", "Artist D - D.txt")));
+			Assert.True(File.Exists(Path.Combine(target, "Pop", "Artist D - D [VIDEO]", "Artist D - D [VD#2].mpg")));
 			Assert.Empty(Field<ListView>("listView1").Items);
 			Assert.Equal("", Field<RichTextBox>("errorList").Text);
 		}
@@ -128,6 +141,41 @@ namespace BeltaLix.Tests
 			Assert.Empty(Directory.GetFileSystemEntries(target));
 			Assert.Contains("Achtung: Fehler in der Textdatei", Field<TextBox>("textBox1").Text);
 			Assert.Contains("no note", Field<RichTextBox>("errorList").Text);
+		}
+
+		[Fact]
+		public void CheckOnlyWithoutTargetCopiesNoBrokenFolderAnywhere()
+		{
+			string artist = "X" + Guid.NewGuid().ToString("N");
+			Song("Pop/Lost", "#TITLE:Lost\n#ARTIST:" + artist);
+			Field<CheckBox>("checkBox1").Checked = false;
+			Call("scanFilesRecursive", source);
+			Call("button4_Click", this, EventArgs.Empty);
+			Assert.Contains("keine MP3", Field<TextBox>("textBox1").Text);
+			Assert.Empty(Field<ListView>("listView1").Items);
+			Assert.False(Directory.Exists(Path.Combine(Path.GetPathRoot(source), "defekt", artist + " - Lost")));
+		}
+
+		[Fact]
+		public void AbbrechenStopsConvertAndScanBeforeTheNextSong()
+		{
+			Song("One", "#TITLE:One\n#ARTIST:X", "one.mp3");
+			Song("Two", "#TITLE:Two\n#ARTIST:X", "two.mp3");
+			Call("scanFilesRecursive", source);
+			ClickWhile("button4", "abbrechen");
+			Start();
+			Assert.Equal(2, Listed().Length);
+			Assert.False(Directory.Exists(target));
+			Field<Button>("button1").Text = "Abbrechen"; // as button1_Click sets it before it scans
+			ClickWhile("button1", "Abbrechen");
+			Call("scanFilesRecursive", source);
+			Assert.Equal(2, Listed().Length);
+		}
+
+		[Fact]
+		public void VideoGapNeedsTheVdTag()
+		{
+			Assert.Null(Call("getVideoGapFromFilename", "v [HD].mpg"));
 		}
 
 		[Theory]
