@@ -30,9 +30,9 @@ namespace BeltaLix
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.MenuStrip menuStrip1;
 		private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
 		private System.Windows.Forms.ToolStripSeparator toolStripMenuItem1;
-		private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem1;
+		private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
 		private System.Windows.Forms.GroupBox groupBox1;
 		private System.Windows.Forms.ListView listView1;
 		private System.Windows.Forms.Button button1;
@@ -920,18 +920,18 @@ namespace BeltaLix
 		{
 			StringBuilder retString = new StringBuilder(text.Length);
 			char[] textChars = text.ToCharArray();
-			bool nextCharLowercase = true;
+			bool nextCharUppercase = true;
 			for (int i = 0; i < textChars.Length;i++)
 			{
 				if(textChars[i] == ' ')
 				{
 					retString.Append(' ');
-					nextCharLowercase = true;
+					nextCharUppercase = true;
 				}
-				else if(nextCharLowercase)
+				else if(nextCharUppercase)
 				{
 					retString.Append(new String(textChars[i],1).ToUpper());
-					nextCharLowercase = false;
+					nextCharUppercase = false;
 				}
 				else
 					retString.Append(new String(textChars[i],1).ToLower());
@@ -1074,12 +1074,12 @@ namespace BeltaLix
 			return false;
 		}
 
-		private void exitToolStripMenuItem_Click(object sender, System.EventArgs e)
+		private void aboutToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			MessageBox.Show("(c) by Max Muster, Muster 2006\nsiehe readme.txt für weitere Hinweise\nVersion 0.4", "About", MessageBoxButtons.OK);
 		}
 
-		private void exitToolStripMenuItem1_Click(object sender, System.EventArgs e)
+		private void exitToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			Application.Exit();
 		}
@@ -1126,9 +1126,9 @@ namespace BeltaLix
 			}
 		}
 		
-		private void setTo(bool to)
+		private void setRenameAllFiles(bool renameAll)
 		{
-			this.renameAllFiles = to;
+			this.renameAllFiles = renameAll;
 			return;
 		}
 
@@ -1186,7 +1186,7 @@ namespace BeltaLix
 
 		private void checkBox1_CheckedChanged(object sender, System.EventArgs e)
 		{
-			this.setTo(checkBox1.Checked);
+			this.setRenameAllFiles(checkBox1.Checked);
 			groupBox4.Enabled = checkBox1.Checked;
 		}
 
@@ -1213,9 +1213,9 @@ namespace BeltaLix
 			this.folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
 			this.menuStrip1 = new System.Windows.Forms.MenuStrip();
 			this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripSeparator();
-			this.exitToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+			this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.button2 = new System.Windows.Forms.Button();
@@ -1260,31 +1260,31 @@ namespace BeltaLix
 			// fileToolStripMenuItem
 			// 
 			this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.exitToolStripMenuItem,
+            this.aboutToolStripMenuItem,
             this.toolStripMenuItem1,
-            this.exitToolStripMenuItem1});
+            this.exitToolStripMenuItem});
 			this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
 			this.fileToolStripMenuItem.Size = new System.Drawing.Size(44, 20);
 			this.fileToolStripMenuItem.Text = "&Datei";
 			// 
-			// exitToolStripMenuItem
+			// aboutToolStripMenuItem
 			// 
-			this.exitToolStripMenuItem.Name = "exitToolStripMenuItem";
-			this.exitToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
-			this.exitToolStripMenuItem.Text = "&About";
-			this.exitToolStripMenuItem.Click += new System.EventHandler(this.exitToolStripMenuItem_Click);
+			this.aboutToolStripMenuItem.Name = "aboutToolStripMenuItem";
+			this.aboutToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
+			this.aboutToolStripMenuItem.Text = "&About";
+			this.aboutToolStripMenuItem.Click += new System.EventHandler(this.aboutToolStripMenuItem_Click);
 			// 
 			// toolStripMenuItem1
 			// 
 			this.toolStripMenuItem1.Name = "toolStripMenuItem1";
 			this.toolStripMenuItem1.Size = new System.Drawing.Size(149, 6);
 			// 
-			// exitToolStripMenuItem1
+			// exitToolStripMenuItem
 			// 
-			this.exitToolStripMenuItem1.Name = "exitToolStripMenuItem1";
-			this.exitToolStripMenuItem1.Size = new System.Drawing.Size(152, 22);
-			this.exitToolStripMenuItem1.Text = "&Beenden";
-			this.exitToolStripMenuItem1.Click += new System.EventHandler(this.exitToolStripMenuItem1_Click);
+			this.exitToolStripMenuItem.Name = "exitToolStripMenuItem";
+			this.exitToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
+			this.exitToolStripMenuItem.Text = "&Beenden";
+			this.exitToolStripMenuItem.Click += new System.EventHandler(this.exitToolStripMenuItem_Click);
 			// 
 			// groupBox1
 			// 
