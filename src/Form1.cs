@@ -289,18 +289,18 @@ namespace BeltaLix
 				try
 				{
 					string[] files = Directory.GetFiles(dir);
-					int count2 = 0;
+					int txtAnzCheck = 0;
 					foreach (string file in files)
 					{
 						if (file.ToLower().EndsWith(".txt"))
 						{
 							txtFile = file;
-							count2++;
+							txtAnzCheck++;
 						}
 					}
 					// A folder with more than one .txt cannot be matched to one song. The whole
 					// folder goes to the "defekt" area and the song is dropped from the list.
-					if (count2>1)
+					if (txtAnzCheck>1)
 					{
 						addError(dir + " enthält mehrere Textdateien. Überspringe das Verzeichnis.");
 						listView1.Items.RemoveAt(i);
@@ -584,16 +584,16 @@ namespace BeltaLix
 						{
 							// Without an #EDITION entry, the edition is the name of the folder
 							// holding the song folder. For example, dir "C:\Songs\Pop\Song A\"
-							// gives tmpDir "C:\Songs\Pop\Song A", then tmpDir2 "C:\Songs\Pop", and
+							// gives songDir "C:\Songs\Pop\Song A", then editionDir "C:\Songs\Pop", and
 							// the edition becomes "Pop".
 							if(edition == null)
 							{
-								string tmpDir = dir.Substring(0,dir.Length-1);
-								int start = tmpDir.LastIndexOf(Path.DirectorySeparatorChar);
-								string tmpDir2 = tmpDir.Substring(0,start);
-								start = tmpDir2.LastIndexOf(Path.DirectorySeparatorChar)+1;
-								tmpDir2 = tmpDir2.Substring(start, tmpDir2.Length-start);
-								edition = tmpDir2;
+								string songDir = dir.Substring(0,dir.Length-1);
+								int start = songDir.LastIndexOf(Path.DirectorySeparatorChar);
+								string editionDir = songDir.Substring(0,start);
+								start = editionDir.LastIndexOf(Path.DirectorySeparatorChar)+1;
+								editionDir = editionDir.Substring(start, editionDir.Length-start);
+								edition = editionDir;
 							}
 							edition = deleteIlligalCharakterFromFilename(toUpperChars(edition.Trim()));
 							// An edition that is empty or made only of dots, or that is
@@ -631,11 +631,11 @@ namespace BeltaLix
 							parentDir = copyDirectory + "\\" + edition;
 						if(Directory.Exists(parentDir + "\\" + dirToFind))
 						{
-							int count3 = 1;
+							int suffix = 1;
 
-							while(Directory.Exists(parentDir + "\\" + dirToFind + " (" + count3 + ")"))
-								count3++;
-							dirToFind = (dirToFind + " (" + count3 + ")");
+							while(Directory.Exists(parentDir + "\\" + dirToFind + " (" + suffix + ")"))
+								suffix++;
+							dirToFind = (dirToFind + " (" + suffix + ")");
 							addError( "Verzeichnis " + fileArtist + " - " + fileTitle + " existiert bereits, speichere in " + dirToFind);
 							this.Refresh();
 						}
