@@ -285,7 +285,6 @@ namespace BeltaLix
 				StringBuilder sb = new StringBuilder();
 				TextReader tr = null;
 				TextWriter tw = null;
-				FileStream fs = null;
 				try
 				{
 					string[] files = Directory.GetFiles(dir);
@@ -792,11 +791,6 @@ namespace BeltaLix
 						tw.Close();
 						tw = null;
 					}
-					if (fs != null) 
-					{
-						fs.Close();
-						fs = null;
-					}
 					
 				}
 			}
@@ -854,11 +848,9 @@ namespace BeltaLix
 		{
 			if(copyDirectory == null)
 				return;
-			string fromTmp = from;
-			int start = fromTmp.LastIndexOf("\\");
 			string newDir = copyDirectory + "\\defekt\\" + lastDir;
 			Directory.CreateDirectory(newDir);
-			string[] files =  Directory.GetFiles(fromTmp);
+			string[] files =  Directory.GetFiles(from);
 			string name;
 			foreach(string file in files)
 			{
@@ -948,8 +940,7 @@ namespace BeltaLix
 			// too early unless its position is below -1.
 			LyricsLine prevLyricsline = new LyricsLine(-1,0,0,"");
 			bool end = false;
-			string tmpString = text;
-			StringTokenizer strTok = new StringTokenizer(tmpString, new char[] {'\n','\r'});
+			StringTokenizer strTok = new StringTokenizer(text, new char[] {'\n','\r'});
 			// The check stops at the first line that is just "E", which ends the song, and ignores
 			// everything after it.
 			while(strTok.hasNextToken() && !end)
@@ -994,7 +985,7 @@ namespace BeltaLix
 								errorList.AppendText(currentSong + " bildschirmwechsel zu früh bei " + line + "\n");
 								ret = 1;
 							}
-							prevScreenchange = (ScreenChange)sc.clone();
+							prevScreenchange = sc.clone();
 						}
 						catch(FormatException)
 						{
@@ -1025,7 +1016,7 @@ namespace BeltaLix
 								errorList.AppendText(currentSong + " note zu früh bei " + line + "\n");
 								ret = 1;
 							}
-							prevLyricsline = (LyricsLine)tmpLyricsline.clone();
+							prevLyricsline = tmpLyricsline.clone();
 						}
 							
 						catch(FormatException)
