@@ -259,8 +259,8 @@ namespace BeltaLix
 					convertFinished();
 					return;
 				}
-				// The directory column ends in a backslash (see addToList), so a bare file name
-				// can be appended directly, as in dir + mp3.
+				// The directory column ends in a directory separator (see addToList), so a bare file
+				// name can be appended directly, as in dir + mp3.
 				string dir = items[i].SubItems[1].Text;
 				string image = null;
 				string background = null;
@@ -816,9 +816,9 @@ namespace BeltaLix
 		}
 		
 		/// <summary>
-		/// For directories ending in a backslash. The trailing separator is cut off so that the
-		/// last folder name can be taken as the name of the target under "defekt". Without a
-		/// target folder (a check-only run) nothing is copied.
+		/// For directories ending in a directory separator. The trailing separator is cut off so
+		/// that the last folder name can be taken as the name of the target under "defekt".
+		/// Without a target folder (a check-only run) nothing is copied.
 		/// </summary>
 		private void copyAllFilesInDir(string from)
 		{
