@@ -6,26 +6,26 @@ namespace BeltaLix {
 		char[] chars;
 		int pos;
 		int length;
-		char[] tokens;
-		int numTokens;
+		char[] delimiters;
+		int numDelimiters;
 
 		/// <summary>
 		/// Each character is a separator on its own; separator sequences are not matched.
 		/// </summary>
-		public StringTokenizer(string s, char token) {
+		public StringTokenizer(string s, char delimiter) {
 			chars = s.ToCharArray();
 			pos = 0;
 			length = chars.Length;
-			tokens = new char[] { token };
-			numTokens = tokens.Length;
+			delimiters = new char[] { delimiter };
+			numDelimiters = delimiters.Length;
 		}
 
-		public StringTokenizer(string s, char[] tokens) {
+		public StringTokenizer(string s, char[] delimiters) {
 			chars = s.ToCharArray();
 			pos = 0;
 			length = chars.Length;
-			this.tokens = tokens;
-			numTokens = this.tokens.Length;
+			this.delimiters = delimiters;
+			numDelimiters = this.delimiters.Length;
 		}
 
 		public bool hasNextToken() {
@@ -40,8 +40,8 @@ namespace BeltaLix {
 			}
 			StringBuilder data = new StringBuilder();
 			while (pos < length) {
-				for (int i = 0; i < numTokens; i++) {
-					if (chars[pos] == tokens[i]) {
+				for (int i = 0; i < numDelimiters; i++) {
+					if (chars[pos] == delimiters[i]) {
 						// A CR LF pair counts as one separator; a lone LF or CR is one character.
 						if (chars[pos] == '\r' && pos + 1 < length && chars[pos + 1] == '\n') {
 							pos += 2;
